@@ -97,11 +97,14 @@ public class Levels : MonoBehaviour {
 			ActiveMission ();
 		}
 		
-		// At 6 only the fifth star is revealed; no Level6 or Star6 fields are used here.
 		if(PlayerPrefs.GetInt("UnLockedLevel",1)>=6){
+			Level6.gameObject.GetComponent<Button>().enabled=true;
+			Level6.gameObject.transform.FindChild("Lock").gameObject.GetComponent<Image>().enabled=false;
+			Level6.gameObject.transform.FindChild("Text").gameObject.GetComponent<Text>().enabled=true;
 			Star5.gameObject.SetActive(true);
 			Star5bg.gameObject.SetActive(true);
 			Star5.fillAmount=PlayerPrefs.GetFloat("star5",0);
+			ActiveMission ();
 		}
 	}
 
@@ -114,7 +117,7 @@ public class Levels : MonoBehaviour {
 		Level1.gameObject.transform.FindChild("Image1").gameObject.SetActive(false);
 		Level1.gameObject.transform.FindChild("Image2").gameObject.SetActive(false);
 
-		// Values above 5 match no branch, so no button keeps a marker.
+		// Values above 6 match no branch, so no button keeps a marker.
 		if(PlayerPrefs.GetInt("UnLockedLevel",1)==2){				
 			Level2.gameObject.transform.FindChild("Image1").gameObject.SetActive(true);
 			Level2.gameObject.transform.FindChild("Image2").gameObject.SetActive(true);
@@ -133,6 +136,11 @@ public class Levels : MonoBehaviour {
 		else if(PlayerPrefs.GetInt("UnLockedLevel",1)==5){
 			Level5.gameObject.transform.FindChild("Image1").gameObject.SetActive(true);
 			Level5.gameObject.transform.FindChild("Image2").gameObject.SetActive(true);
+		}
+
+		else if(PlayerPrefs.GetInt("UnLockedLevel",1)==6){
+			Level6.gameObject.transform.FindChild("Image1").gameObject.SetActive(true);
+			Level6.gameObject.transform.FindChild("Image2").gameObject.SetActive(true);
 		}
 	}
 }

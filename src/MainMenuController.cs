@@ -272,7 +272,7 @@ public class MainMenuController : MonoBehaviour {
 		PlayerPrefs.SetFloat("sound",bar.fillAmount);
 		for(int i=0; i<Soundaudio.Length; i++)
 		{
-			Soundaudio[i].GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("sound")/0.7f;
+			Soundaudio[i].GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("sound");
 		}
 	}
 	

@@ -32,8 +32,9 @@ public class MultiRole : MonoBehaviour {
 	void Begin4(int fid, Vector2 pos){
 		
 		// Mag is the drag summed since the last begin, end, cancel or pause; any of these resets
-		// it, so only one steady movement counts.
+		// it, so only one steady movement counts. A touch's drag is measured from where it began.
 		Mag = Vector2.zero;
+		Previous = pos;
 		
 	}
 	
@@ -89,8 +90,6 @@ public class MultiRole : MonoBehaviour {
 				
 			}
 			
-			// Previous is only set here, so the first move of a new touch measures from where the
-			// last drag ended.
 			Mag=Mag +(Current - Previous);
 			
 			Previous = Current;

@@ -63,9 +63,7 @@ public class PlayerControlsSwitch : MonoBehaviour
 			lastJsConnectionStatus=jsConnectionStatus;
 		}
 
-		// This check uses the raw list length, so empty names still show as connected here, unlike
-		// jsConnectionStatus.
-		if(Input.GetJoystickNames().Length > 0)
+		if(jsConnectionStatus)
 		{
 			if(statusText){ statusText.text="Connected!";	isGamePadStatus=true;
 				if(gamepad_status)	gamepad_status.text="Gamepad : Connected!";}
