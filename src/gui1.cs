@@ -277,7 +277,7 @@ public class gui1 : MonoBehaviour {
                 }
             }
         }
-        else if ((GameObject.FindGameObjectWithTag("EnemyJet") == null) && (MF.activeInHierarchy == false) && (flag == false) && (MissileBundle.activeInHierarchy == false) && (GMissileBundle.activeInHierarchy == false)&&(Application.loadedLevelName!= "VRDemoScene"))
+        else if ((GameObject.FindGameObjectWithTag("EnemyJet") == null) && (MF.activeInHierarchy == false) && (flag == false) && (MissileBundle.activeInHierarchy == false) && (GMissileBundle.activeInHierarchy == false)&&(Application.loadedLevelName!= "VRDemoScene")&&(Application.loadedLevelName!= "Scene4d"))
         {
             MComp = true;
             if (GameObject.FindGameObjectWithTag("MissionComplete") != null)

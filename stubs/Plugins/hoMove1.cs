@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class hoMove1 : MonoBehaviour
 {
-	public Transform[] waypoints;
+	public Transform[] waypoints = new Transform[0];
 	public float speed;
 	public int currentPoint;
 
