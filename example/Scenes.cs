@@ -48,7 +48,8 @@ public static class Scenes {
 		return go.AddComponent<T> ();
 	}
 
-	static GameObject Panel (string name) {
+	/// <summary>A new inactive object.</summary>
+	public static GameObject Panel (string name) {
 		GameObject go = new GameObject (name);
 		go.SetActive (false);
 		return go;

@@ -62,32 +62,25 @@ public class Flight
 		Gui = hud.AddComponent<gui1>();
 		Gui.eventSystem = new GameObject("EventSystem").transform;
 		Gui.VReventSystem = new GameObject("VREventSystem").transform;
-		Gui.MC = Panel("MissionComplete panel");
-		Gui.MF = Panel("MissionFailed panel");
+		Gui.MC = Scenes.Panel("MissionComplete panel");
+		Gui.MF = Scenes.Panel("MissionFailed panel");
 		Gui.speedText = Text("speed");
 		Gui.AltitudeText = Text("altitude");
 		Gui.Altmeter = new GameObject("Altmeter");
 		Gui.Speedmeter = new GameObject("Speedmeter");
-		GameObject pauseCanvas = Panel("PauseCanvas");
-		Gui.PauseMenu = Panel("PauseMenu");
+		GameObject pauseCanvas = Scenes.Panel("PauseCanvas");
+		Gui.PauseMenu = Scenes.Panel("PauseMenu");
 		Gui.PauseMenu.transform.parent = pauseCanvas.transform;
 		Gui.GuidedFire = Button("GuidedFire");
 		Gui.GuidedFireFiller = Button("GuidedFireFiller");
-		Gui.GMissileBundle = Panel("GMissileBundle");
-		Gui.MissileBundle = Panel("MissileBundle");
-		Gui.BoostBundle = Panel("BoostBundle");
+		Gui.GMissileBundle = Scenes.Panel("GMissileBundle");
+		Gui.MissileBundle = Scenes.Panel("MissileBundle");
+		Gui.BoostBundle = Scenes.Panel("BoostBundle");
 		Gui.guidedMissileNum = guidedMissiles;
 		Gui.Filler = new GameObject("Filler").AddComponent<Animator>();
 		Gui.TopBar = new GameObject("TopBar");
 		hud.SetActive(true);
 		Host.Step();
-	}
-
-	public static GameObject Panel(string name)
-	{
-		GameObject go = new GameObject(name);
-		go.SetActive(false);
-		return go;
 	}
 
 	public static Text Text(string name) { return new GameObject(name).AddComponent<Text>(); }

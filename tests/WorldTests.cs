@@ -87,7 +87,7 @@ public class WorldTests : EngineTest, IDisposable
 		PlayerControlsSwitch.is_gamePad_dialogue = true;
 		PlayerControlsSwitch s = Scripted<PlayerControlsSwitch>();
 		Text status = s.statusText = Flight.Text("status"), pad = s.gamepad_status = Flight.Text("pad");
-		GameObject box = s.gamepad_dialogue = Flight.Panel("dialog");
+		GameObject box = s.gamepad_dialogue = Scenes.Panel("dialog");
 		s.gameObject.SetActive(true);
 		Assert.True(box.activeSelf);
 		Host.Joysticks = new[] { "", "Pad" };
@@ -336,7 +336,7 @@ public class WorldTests : EngineTest, IDisposable
 	public void ActivatorActivatesItsObjectAfterTim()
 	{
 		activator a = Go("A").AddComponent<activator>();
-		a.ToActive = Flight.Panel("Target");
+		a.ToActive = Scenes.Panel("Target");
 		a.tim = 2f;
 		Host.Run(2f);
 		Assert.False(a.ToActive.activeSelf);
@@ -372,7 +372,7 @@ public class WorldTests : EngineTest, IDisposable
 	{
 		PlayerPrefs.SetInt("helinum", 1);
 		heliselector h = Scripted<heliselector>();
-		h.helis = new[] { Flight.Panel("H0"), Flight.Panel("H1"), Flight.Panel("H2") };
+		h.helis = new[] { Scenes.Panel("H0"), Scenes.Panel("H1"), Scenes.Panel("H2") };
 		h.gameObject.SetActive(true);
 		Assert.Equal(new[] { false, true, false }, h.helis.Select(g => g.activeSelf));
 	}
