@@ -2,10 +2,8 @@ using System;
 using UnityEngine;
 using Xunit;
 
-public class FlightTests : EngineTest, IDisposable
+public class FlightTests : EngineTest
 {
-	public new void Dispose() { PlayerControlsSwitch.isGamePadStatus = false; base.Dispose(); }
-
 	[Fact]
 	public void TimerCountsDownToZeroAndCallsOutEachWarningOnce()
 	{

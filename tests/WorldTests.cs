@@ -4,21 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class WorldTests : EngineTest, IDisposable
+public class WorldTests : EngineTest
 {
-	readonly bool dialog = PlayerControlsSwitch.is_gamePad_dialogue, pad = PlayerControlsSwitch.isGamePadStatus,
-		touches = TouchHandler.stimulateMouseTouches, demo = VRDemoSceneAI.CompCheck, landed = JetController.Landed;
-
-	void IDisposable.Dispose()
-	{
-		PlayerControlsSwitch.is_gamePad_dialogue = dialog;
-		PlayerControlsSwitch.isGamePadStatus = pad;
-		TouchHandler.stimulateMouseTouches = touches;
-		VRDemoSceneAI.CompCheck = demo;
-		JetController.Landed = landed;
-		Dispose();
-	}
-
 	static GameObject Go(string tag, float z = 0f, float y = 0f)
 	{
 		GameObject g = new GameObject(tag) { tag = tag };
