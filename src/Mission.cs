@@ -29,8 +29,8 @@ public class Mission : MonoBehaviour {
 	void Update () {
 		if (asyncvar != null) {
 				// Doubling the progress means the bar reaches full scale when loading is half
-				// done.
-				double temp = asyncvar.progress * 2;
+				// done, and stays full after.
+				double temp = Mathf.Min(asyncvar.progress * 2, 1f);
 				bar.localScale = new Vector3 ((float)temp, bar.localScale.y, bar.localScale.z); 
 		}
 	}

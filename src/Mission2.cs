@@ -46,8 +46,8 @@ public class Mission2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (asyncvar != null) {
-			// Progress is doubled, so the bar reaches full scale at half progress.
-			double temp = asyncvar.progress * 2;
+			// Progress is doubled, so the bar reaches full scale at half progress and stays there.
+			double temp = Mathf.Min(asyncvar.progress * 2, 1f);
 			bar.localScale = new Vector3 ((float)temp, bar.localScale.y, bar.localScale.z); 
 		}
 	}

@@ -387,7 +387,7 @@ public class gui1 : MonoBehaviour {
             {
                 speedText.text = ((int)Player.GetComponent<JetController>().sp).ToString() + "KN";
             }
-            else if(Application.loadedLevelName == "VRDemoScene")
+            else if((Player != null) && Application.loadedLevelName == "VRDemoScene")
             {
                 // VRDemoScene reads speed from the hoMove1 on the player's parent instead of
                 // JetController.
