@@ -7,9 +7,9 @@ using System.Collections;
 public class Mission : MonoBehaviour {
 
 	public Animator Canopy;
-	bool chk;
+	bool canopyLowered;
 
-	AsyncOperation asyncvar;
+	AsyncOperation loadOperation;
 
 	public Transform bar;
 	
@@ -27,11 +27,10 @@ public class Mission : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (asyncvar != null) {
+		if (loadOperation != null) {
 				// Doubling the progress means the bar reaches full scale when loading is half
 				// done, and stays full after.
-				double temp = Mathf.Min(asyncvar.progress * 2, 1f);
-				bar.localScale = new Vector3 ((float)temp, bar.localScale.y, bar.localScale.z); 
+				bar.localScale = new Vector3 (Mathf.Min (loadOperation.progress * 2, 1f), bar.localScale.y, bar.localScale.z); 
 		}
 	}
 	
@@ -49,16 +48,16 @@ public class Mission : MonoBehaviour {
 
 	public void Load(){
 		
-		asyncvar = Application.LoadLevelAsync(PlayerPrefs.GetString("level",""));
-		Lod ();
+		loadOperation = Application.LoadLevelAsync(PlayerPrefs.GetString("level",""));
+		WaitForLoad ();
 	}
 
 
 	/// <summary>
-	/// chk makes the canopy sequence run once; later presses do nothing.
+	/// canopyLowered makes the canopy sequence run once; later presses do nothing.
 	/// </summary>
 	public void canopyDown(){
-		if(chk==false){
+		if(canopyLowered==false){
 			AudioSource.PlayClipAtPoint(ButtonClick, Camera.main.transform.position,PlayerPrefs.GetFloat("sound"));
 			AudioSource.PlayClipAtPoint(CanopyDownSound, Camera.main.transform.position,PlayerPrefs.GetFloat("sound"));
 
@@ -68,7 +67,7 @@ public class Mission : MonoBehaviour {
  			// The 5 second delay lets the canopy animation play before loading starts.
  			Invoke("Load",5f);
 
-			chk=true;
+			canopyLowered=true;
 
 			
 		}
@@ -76,9 +75,9 @@ public class Mission : MonoBehaviour {
 		
 	}
 
-	IEnumerator Lod(){
+	IEnumerator WaitForLoad(){
 
-		yield return asyncvar;
+		yield return loadOperation;
 		}
 
 

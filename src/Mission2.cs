@@ -7,13 +7,13 @@ using System.Collections;
 public class Mission2 : MonoBehaviour {
 	
 	public Animator Canopy;
-	bool chk;
+	bool canopyLowered;
 	
-	AsyncOperation asyncvar;
+	AsyncOperation loadOperation;
 	
 	public Transform bar;
 
-	bool chk1;
+	bool infoShown;
 	
 	public AudioClip  ButtonClick,CanopyDownSound;
 
@@ -22,14 +22,14 @@ public class Mission2 : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 
-		// chk1 starts false in every new scene instance, so the VR info step runs once for each
-		// scene load.
+		// infoShown starts false in every new scene instance, so the VR info step runs once for
+		// each scene load.
 		if(PlayerPrefs.GetInt("remove_ads")==0)
 		{
 
 		}
 
-		chk1 = false;
+		infoShown = false;
 	}
 	
 	
@@ -45,10 +45,9 @@ public class Mission2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (asyncvar != null) {
+		if (loadOperation != null) {
 			// Progress is doubled, so the bar reaches full scale at half progress and stays there.
-			double temp = Mathf.Min(asyncvar.progress * 2, 1f);
-			bar.localScale = new Vector3 ((float)temp, bar.localScale.y, bar.localScale.z); 
+			bar.localScale = new Vector3 (Mathf.Min (loadOperation.progress * 2, 1f), bar.localScale.y, bar.localScale.z); 
 		}
 	}
 	
@@ -63,19 +62,19 @@ public class Mission2 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A second call before ld runs would reset nothing; chk1 makes the info screen and timer start
-	/// only once.
+	/// A second call before ld runs would reset nothing; infoShown makes the info screen and timer
+	/// start only once.
 	/// </summary>
 	public void Load(){
-		if (chk1 == false) {
+		if (infoShown == false) {
 						VrInfo.SetActive (true);
 						Invoke ("ld", 7f);
-						chk1 = true;
+						infoShown = true;
 				}
 	}
 
 	public void canopyDown(){
-		if(chk==false){
+		if(canopyLowered==false){
 			AudioSource.PlayClipAtPoint(ButtonClick, Camera.main.transform.position,PlayerPrefs.GetFloat("sound"));
 			AudioSource.PlayClipAtPoint(CanopyDownSound, Camera.main.transform.position,PlayerPrefs.GetFloat("sound"));
 			
@@ -86,7 +85,7 @@ public class Mission2 : MonoBehaviour {
 			// screen, 12 seconds in all.
 			Invoke("Load",5f);
 			
-			chk=true;
+			canopyLowered=true;
 			print("pressed");
 			
 			
@@ -95,14 +94,14 @@ public class Mission2 : MonoBehaviour {
 		
 	}
 	
-	IEnumerator Lod(){
+	IEnumerator WaitForLoad(){
 		
-		yield return asyncvar;
+		yield return loadOperation;
 	}
 
 	void ld(){
 		// If "level" was never saved, the name read back is the empty string.
-		asyncvar = Application.LoadLevelAsync(PlayerPrefs.GetString("level",""));
-		Lod ();
+		loadOperation = Application.LoadLevelAsync(PlayerPrefs.GetString("level",""));
+		WaitForLoad ();
 	}
 }
