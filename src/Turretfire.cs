@@ -6,11 +6,11 @@ public class Turretfire : MonoBehaviour {
 	public int Range;
 	public WeaponLauncher weapon;
 	public float delay;
-	private float t;
+	private float lastShotTime;
 	private bool fire;
 	// Use this for initialization
 	void Start () {
-		t = Time.time;
+		lastShotTime = Time.time;
 		target = GameObject.FindGameObjectWithTag("Player");
 	}
 	
@@ -39,16 +39,16 @@ public class Turretfire : MonoBehaviour {
 			
 			if (distance < Range && fire) {
 				Vector3 heading = (target.transform.position - transform.position).normalized;
-				float length = Vector3.Dot(heading, transform.forward);
+				float facing = Vector3.Dot(heading, transform.forward);
 				// A dot above 0.9 means the player is within about 26 degrees of the barrel.
-				if(length > 0.9f){
+				if(facing > 0.9f){
 					// Shots are at least delay seconds apart, counted from Start at first.
-					if (!weapon || t + delay > Time.time) {
+					if (!weapon || lastShotTime + delay > Time.time) {
 						return;
 					}
 					
 					weapon.Shoot ();
-					t = Time.time;
+					lastShotTime = Time.time;
 				}
 			}
 		}

@@ -4,7 +4,7 @@ public class VRDemoSceneAI : MonoBehaviour {
 
 	public hoMove1 hm;
 	public float sp;
-	float s;
+	float speed;
 	public WeaponLauncher wl;
 	float rate;
 
@@ -22,10 +22,10 @@ public class VRDemoSceneAI : MonoBehaviour {
 
 	void LateUpdate () {
 
-		s = Mathf.Lerp (s, sp, Time.deltaTime * rate);
+		speed = Mathf.Lerp (speed, sp, Time.deltaTime * rate);
 		// CompCheck is static, shared by all instances, and reset in Start.
 		if ( !CompCheck  ) {
-			hm.ChangeSpeed (s);
+			hm.ChangeSpeed (speed);
 		}
 
 		if (hm.currentPoint == 24) {

@@ -22,11 +22,11 @@ public class bombing : MonoBehaviour {
 	}
 
 	void fir(){
-		RaycastHit hitt;
+		RaycastHit hit;
 
 		// Drops only when the forward ray hits a ground-tagged collider.
-		if (Physics.Raycast (transform.position, transform.forward,out hitt)) {
-			if(hitt.collider.gameObject.tag=="ground"){
+		if (Physics.Raycast (transform.position, transform.forward,out hit)) {
+			if(hit.collider.gameObject.tag=="ground"){
 				bbb.Shoot ();
 			}
 		}

@@ -54,9 +54,9 @@ public class missile : MonoBehaviour
 					{
 						if(cubes[i]!=null)
 						{
-							float dis=Vector3.Distance (cubes [i].transform.position, contact.point);
+							float distance=Vector3.Distance (cubes [i].transform.position, contact.point);
 							// Blocks within 20 units of impact are removed after 0.45 seconds.
-							if(dis<(20))
+							if(distance<20)
 								Destroy (cubes [i],0.45f);
 						}
 					}
