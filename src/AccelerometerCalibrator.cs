@@ -10,7 +10,7 @@ public class AccelerometerCalibrator : MonoBehaviour {
 	/// <summary>
 	/// Takes the present tilt as the new rest tilt.
 	/// </summary>
-	public static void Calliberate(){
+	public static void Calibrate(){
 		restTilt = Input.acceleration;
 	}
 }

@@ -9,7 +9,7 @@ public class CommandSounds : MonoBehaviour {
 	public AudioClip OneMinute, ThirtySeconds, TenSeconds, OneTarget, Complete;
 	AudioClip last;
 
-	public void OneMinuteletf(){
+	public void OneMinuteLeft(){
 		Say (OneMinute);
 	}
 
@@ -17,7 +17,7 @@ public class CommandSounds : MonoBehaviour {
 		Say (ThirtySeconds);
 	}
 
-	public void TensecsRemaning(){
+	public void TenSecondsRemaining(){
 		Say (TenSeconds);
 	}
 

@@ -8,19 +8,19 @@ public class MultiRole : MonoBehaviour {
 	private  Vector4 Previous;
 	private  Vector4 Current;
 	
-	private  Vector4 Mag;
+	private  Vector4 Drag;
 	
 	// Use this for initialization
 	void Start () {
 		// Mouse input is also turned into touches, so swipes can be tested without a touch screen.
 		TouchHandler.stimulateMouseTouches = true;
 		
-		TouchHandler.SharedHandler().onTouchesBegin += Begin4 ;
-		TouchHandler.SharedHandler().onTouchesEnded += Ended4 ;
-		TouchHandler.SharedHandler().onTouchesCancelled += Cancelled4;
+		TouchHandler.SharedHandler().onTouchesBegin += TouchBegan ;
+		TouchHandler.SharedHandler().onTouchesEnded += TouchEnded ;
+		TouchHandler.SharedHandler().onTouchesCancelled += TouchCancelled;
 		
-		TouchHandler.SharedHandler().onTouchesMoved += Moved4 ;
-		TouchHandler.SharedHandler().onTouchesStationary += Stationary4 ;
+		TouchHandler.SharedHandler().onTouchesMoved += TouchMoved ;
+		TouchHandler.SharedHandler().onTouchesStationary += TouchStationary ;
 		
 	}
 	
@@ -29,32 +29,32 @@ public class MultiRole : MonoBehaviour {
 		
 	}
 	
-	void Begin4(int fid, Vector2 pos){
+	void TouchBegan(int fingerId, Vector2 pos){
 		
-		// Mag is the drag summed since the last begin, end, cancel or pause; any of these resets
+		// Drag is the movement summed since the last begin, end, cancel or pause; any of these resets
 		// it, so only one steady movement counts. A touch's drag is measured from where it began.
-		Mag = Vector2.zero;
+		Drag = Vector2.zero;
 		Previous = pos;
 		
 	}
 	
-	void Ended4(int fid, Vector2 pos){
+	void TouchEnded(int fingerId, Vector2 pos){
 		
-		Mag = Vector2.zero;
-		
-	}
-	
-	void Cancelled4(int fid, Vector2 pos){
-		
-		Mag = Vector2.zero;
+		Drag = Vector2.zero;
 		
 	}
 	
+	void TouchCancelled(int fingerId, Vector2 pos){
+		
+		Drag = Vector2.zero;
+		
+	}
 	
 	
 	
 	
-	void Moved4(int fid, Vector2 pos){
+	
+	void TouchMoved(int fingerId, Vector2 pos){
 		if(Input.GetButton("Fire1"))
 		{
 			Current = pos;
@@ -63,7 +63,7 @@ public class MultiRole : MonoBehaviour {
 			{
 				// The 30 limit is on the summed drag before this move, so the first move over the
 				// limit does not report.
-				if( Mag.x > 30.0f)
+				if( Drag.x > 30.0f)
 				{
 					print ("right");
 					
@@ -73,7 +73,7 @@ public class MultiRole : MonoBehaviour {
 			
 			if(Current.x < Previous.x)
 			{
-				if(  Mag.x < -30.0f)
+				if(  Drag.x < -30.0f)
 				{
 					print ("left");
 					
@@ -90,7 +90,7 @@ public class MultiRole : MonoBehaviour {
 				
 			}
 			
-			Mag=Mag +(Current - Previous);
+			Drag=Drag +(Current - Previous);
 			
 			Previous = Current;
 			
@@ -100,9 +100,9 @@ public class MultiRole : MonoBehaviour {
 	}
 	
 	
-	void Stationary4(int fid, Vector2 pos){
+	void TouchStationary(int fingerId, Vector2 pos){
 		
-		Mag = Vector2.zero;
+		Drag = Vector2.zero;
 		
 	}
 	
@@ -113,12 +113,12 @@ public class MultiRole : MonoBehaviour {
 	/// </summary>
 	void OnDestroy(){
 		
-		TouchHandler.SharedHandler().onTouchesBegin -= Begin4 ;
-		TouchHandler.SharedHandler().onTouchesEnded -= Ended4 ;
-		TouchHandler.SharedHandler().onTouchesCancelled -= Cancelled4;
+		TouchHandler.SharedHandler().onTouchesBegin -= TouchBegan ;
+		TouchHandler.SharedHandler().onTouchesEnded -= TouchEnded ;
+		TouchHandler.SharedHandler().onTouchesCancelled -= TouchCancelled;
 		
-		TouchHandler.SharedHandler().onTouchesMoved -= Moved4 ;
-		TouchHandler.SharedHandler().onTouchesStationary -= Stationary4 ;
+		TouchHandler.SharedHandler().onTouchesMoved -= TouchMoved ;
+		TouchHandler.SharedHandler().onTouchesStationary -= TouchStationary ;
 		
 	}
 }

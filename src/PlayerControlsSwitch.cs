@@ -85,6 +85,6 @@ public class PlayerControlsSwitch : MonoBehaviour
 	private void UpdateFromPrefs()
 	{
 		// A missing key gives 1, so touch controls are the default.
-		this.varIsTouchControlsOnly  = PlayerPrefs.GetInt(IsTouchControlsString,1) == 1 ? true : false;
+		this.varIsTouchControlsOnly  = PlayerPrefs.GetInt(IsTouchControlsString,1) == 1;
 	}
 }

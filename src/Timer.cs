@@ -39,13 +39,13 @@ public class Timer : MonoBehaviour {
 		}
 		// Each warning is called on every frame inside its one-second window, not once.
 		if (RemainingTime <= 60f && RemainingTime >= 59f) {
-			GameObject.FindGameObjectWithTag("cva").GetComponent<CommandSounds>().OneMinuteletf();
+			GameObject.FindGameObjectWithTag("cva").GetComponent<CommandSounds>().OneMinuteLeft();
 		}
 		else if(RemainingTime <= 30f && RemainingTime >= 29f) {
 			GameObject.FindGameObjectWithTag("cva").GetComponent<CommandSounds>().ThirtySecondsLeft();
 		}
 		else if(RemainingTime <= 10f && RemainingTime >= 9f) {
-			GameObject.FindGameObjectWithTag("cva").GetComponent<CommandSounds>().TensecsRemaning();
+			GameObject.FindGameObjectWithTag("cva").GetComponent<CommandSounds>().TenSecondsRemaining();
 		}
 	}
 }

@@ -592,7 +592,7 @@ public class gui1 : MonoBehaviour {
             VReventSystem.gameObject.SetActive(true);
             p = false;
             // Recalibrates tilt input, since the device may have been moved while paused.
-            AccelerometerCalibrator.Calliberate();
+            AccelerometerCalibrator.Calibrate();
             PauseMenu.SetActive(false);
             PauseMenu.transform.parent.gameObject.SetActive(false);
             TopBar.SetActive(true);
