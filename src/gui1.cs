@@ -20,7 +20,7 @@ public class gui1 : MonoBehaviour {
     public Image Lmissile;
     public Image Rmissile;
     public GameObject PauseMenu;
-    private bool flag = false;
+    private bool missionEnded = false;
     /// <summary>
     /// Static, so other scripts can read the mission state; Start resets these because statics
     /// outlive a scene load.
@@ -34,7 +34,7 @@ public class gui1 : MonoBehaviour {
     /// <summary>
     /// True while paused; Start resets it for the same reason.
     /// </summary>
-    public static bool p = false;
+    public static bool paused = false;
     public GameObject GMissileBundle;
     public GameObject MissileBundle;
     public GameObject BoostBundle;
@@ -42,13 +42,13 @@ public class gui1 : MonoBehaviour {
     public Animator Filler;
 
 
-    private float t;
-    private bool chk;
-    private bool chk2;
+    private float lastFireTime;
+    private bool failScheduled;
+    private bool oneRemainingCalled;
     /// <summary>
     /// Set only once time is actually stopped, so Escape cannot unpause before timeStop has run.
     /// </summary>
-    private bool Pchk;
+    private bool timeStopped;
 
     public GameObject finalCam;
     public GameObject Crshr;
@@ -97,8 +97,8 @@ public class gui1 : MonoBehaviour {
         Time.timeScale = 1f;
         MComp = false;
         MFail = false;
-        p = false;
-        t = Time.time;
+        paused = false;
+        lastFireTime = Time.time;
         GuidedMissile = GameObject.FindGameObjectWithTag("guided").GetComponent<WeaponLauncher>();
         // Saved purchased missiles plus the per-level allowance, e.g. 3 saved and 2 here give 5.
         GuidedMissile.Ammo = PlayerPrefs.GetInt("guidedmissile")+guidedMissileNum;
@@ -188,11 +188,11 @@ public class gui1 : MonoBehaviour {
         if((Application.loadedLevelName == "Scene2") || (Application.loadedLevelName == "Scene4"))
         {
             
-                // chk2 makes the one-target-remaining callout play only once per level.
-                if ((chk2==false)&&(GameObject.FindGameObjectsWithTag("EnemyJet").Length == 1))
+                // oneRemainingCalled makes the one-target-remaining callout play only once per level.
+                if ((oneRemainingCalled==false)&&(GameObject.FindGameObjectsWithTag("EnemyJet").Length == 1))
                 {
                     Invoke("OneRemaining", 2.1f);
-                    chk2 = true;
+                    oneRemainingCalled = true;
                 }
         }
         // Landing level: success needs the jet down and under speed 10, not just enemies gone.
@@ -200,9 +200,9 @@ public class gui1 : MonoBehaviour {
         {
 
 
-            // flag keeps this from firing again; open purchase panels or a failure panel hold
-            // success back.
-            if ((GameObject.FindGameObjectWithTag("EnemyBase") == null) && (MF.activeInHierarchy == false) && (flag == false) && (MissileBundle.activeInHierarchy == false) && (GMissileBundle.activeInHierarchy == false))
+            // missionEnded keeps this from firing again; open purchase panels or a failure panel
+            // hold success back.
+            if ((GameObject.FindGameObjectWithTag("EnemyBase") == null) && (MF.activeInHierarchy == false) && (missionEnded == false) && (MissileBundle.activeInHierarchy == false) && (GMissileBundle.activeInHierarchy == false))
             {
                 MComp = true;
                 if (GameObject.FindGameObjectWithTag("MissionComplete") != null)
@@ -217,7 +217,7 @@ public class gui1 : MonoBehaviour {
                     TopBar.SetActive(false);
                     Invoke("dialg", 0.1f);
                 }
-                flag = true;
+                missionEnded = true;
 
 
                 // Only the Scene4d branch can run here, since the outer test requires that scene.
@@ -277,7 +277,7 @@ public class gui1 : MonoBehaviour {
                 }
             }
         }
-        else if ((GameObject.FindGameObjectWithTag("EnemyJet") == null) && (MF.activeInHierarchy == false) && (flag == false) && (MissileBundle.activeInHierarchy == false) && (GMissileBundle.activeInHierarchy == false)&&(Application.loadedLevelName!= "VRDemoScene")&&(Application.loadedLevelName!= "Scene4d"))
+        else if ((GameObject.FindGameObjectWithTag("EnemyJet") == null) && (MF.activeInHierarchy == false) && (missionEnded == false) && (MissileBundle.activeInHierarchy == false) && (GMissileBundle.activeInHierarchy == false)&&(Application.loadedLevelName!= "VRDemoScene")&&(Application.loadedLevelName!= "Scene4d"))
         {
             MComp = true;
             if (GameObject.FindGameObjectWithTag("MissionComplete") != null)
@@ -290,7 +290,7 @@ public class gui1 : MonoBehaviour {
                 TopBar.SetActive(false);
                 Invoke("dialg", 0.1f);
             }
-            flag = true;
+            missionEnded = true;
             print("jet hitted");
             if (Application.loadedLevelName == "Scene1d")
             {
@@ -344,11 +344,11 @@ public class gui1 : MonoBehaviour {
 
         if((Application.loadedLevelName == "VRDemoScene")||(Application.loadedLevelName == "VRDemoScene1")||(Application.loadedLevelName == "VRDemoScene2"))
         {
-            if(VRDemoSceneAI.CompCheck == true && flag == false)
+            if(VRDemoSceneAI.CompCheck == true && missionEnded == false)
             {
                 TopBar.SetActive(false);
                 Invoke("dialg",0.1f);
-                flag=true;
+                missionEnded=true;
             }
         }
 
@@ -356,17 +356,17 @@ public class gui1 : MonoBehaviour {
         // the game is paused.
         if (this.gameObject.GetComponent<Timer>().RemainingTime <= 0f || Player==null)
         {
-            if (MC.activeInHierarchy == false && flag == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false && p == false)
+            if (MC.activeInHierarchy == false && missionEnded == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false && paused == false)
             {
                 MFail = true;
                 TopBar.SetActive(false);
-                if (chk == false)
+                if (failScheduled == false)
                 {
-                    // chk keeps the failure sound and panel from being scheduled twice.
+                    // failScheduled keeps the failure sound and panel from being scheduled twice.
                     Invoke("MFsound", 3.1f);
-                    chk = true;
+                    failScheduled = true;
                 }
-                flag = true;
+                missionEnded = true;
             }
         }
 
@@ -426,12 +426,12 @@ public class gui1 : MonoBehaviour {
                 print("close22");
                 this.gameObject.GetComponent<Booster1>().HideBoosterBundle();
             }
-            else if (p == true && Pchk == true)
+            else if (paused == true && timeStopped == true)
             {
                 unpause();
-                Pchk = false;
+                timeStopped = false;
             }
-            else if (p == false)
+            else if (paused == false)
             {
                 this.gameObject.GetComponent<CameraSwitch>().c = false;
                 pause();
@@ -550,7 +550,7 @@ public class gui1 : MonoBehaviour {
         {
             VReventSystem.gameObject.SetActive(false);
             eventSystem.gameObject.SetActive(true);
-            p = true;
+            paused = true;
 
 
             TopBar.SetActive(false);
@@ -578,7 +578,7 @@ public class gui1 : MonoBehaviour {
     {
         // Near zero rather than zero, so scaled time still advances slightly.
         Time.timeScale = 0.001f;
-        Pchk = true;
+        timeStopped = true;
     }
 
 
@@ -590,7 +590,7 @@ public class gui1 : MonoBehaviour {
             Time.timeScale = 1f;
             eventSystem.gameObject.SetActive(false);
             VReventSystem.gameObject.SetActive(true);
-            p = false;
+            paused = false;
             // Recalibrates tilt input, since the device may have been moved while paused.
             AccelerometerCalibrator.Calibrate();
             PauseMenu.SetActive(false);
@@ -637,9 +637,9 @@ public class gui1 : MonoBehaviour {
     }
     public void FireGMissile()
     {
-        // Shots are spaced at least 1.5 seconds apart; t also resets when the empty-ammo panel
-        // opens.
-        if (Time.time > t + 1.5f)
+        // Shots are spaced at least 1.5 seconds apart; lastFireTime also resets when the empty-ammo
+        // panel opens.
+        if (Time.time > lastFireTime + 1.5f)
         {
 
             if (GuidedMissile.Ammo > 0)
@@ -664,7 +664,7 @@ public class gui1 : MonoBehaviour {
                  if (GuidedMissile.Ammo == 0)
                      GuidedFire.image.color = new Color(GuidedFire.image.color.r, GuidedFire.image.color.g, GuidedFire.image.color.b, 0.5f);
 
-            t = Time.time;
+            lastFireTime = Time.time;
             print(GuidedMissile.Ammo);
         }
     }
