@@ -31,8 +31,9 @@ public class MultiRole : MonoBehaviour {
 	
 	void TouchBegan(int fingerId, Vector2 pos){
 		
-		// Drag is the movement summed since the last begin, end, cancel or pause; any of these resets
-		// it, so only one steady movement counts. A touch's drag is measured from where it began.
+		// Drag is the movement summed since the last begin, end, cancel or pause; any of these
+		// resets it, so only one steady movement counts. A touch's drag is measured from where it
+		// began.
 		Drag = Vector2.zero;
 		Previous = pos;
 		

@@ -188,7 +188,8 @@ public class gui1 : MonoBehaviour {
         if((Application.loadedLevelName == "Scene2") || (Application.loadedLevelName == "Scene4"))
         {
             
-                // oneRemainingCalled makes the one-target-remaining callout play only once per level.
+                // oneRemainingCalled makes the one-target-remaining callout play only once per
+                // level.
                 if ((oneRemainingCalled==false)&&(GameObject.FindGameObjectsWithTag("EnemyJet").Length == 1))
                 {
                     Invoke("OneRemaining", 2.1f);
